@@ -18,6 +18,22 @@ public struct dg_room
     public int _x_right(int room_y) { return _x_left(room_y) + _width(room_y) - 1; }
 }
 
+/// <summary>
+/// ダンジョンの通路情報(dll版)
+/// </summary>
+public struct dg_path
+{
+    public int roomid_from, roomid_to, length;
+}
+
+/// <summary>
+/// 通路の位置(dll版)
+/// </summary>
+public struct dg_pos
+{
+    public int x, y;
+}
+
 
 /// <summary>
 /// for Unity, Exported from lksys.dll

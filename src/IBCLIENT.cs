@@ -1,0 +1,8 @@
+public enum IBCLIENT
+{
+	MINISTER,
+	GENERAL,
+	MERCHANT,
+	BISHOP,
+	ACADEMICIAN,
+}

@@ -1,0 +1,8 @@
+public enum IBPARTNER
+{
+	smith,
+	para,
+	rookie,
+	swiftrunner,
+	ex_sergeant,
+}

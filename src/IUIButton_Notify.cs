@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IUIButton_Notify
+{
+	void OnClick(GameObject from);
+}
