@@ -15,6 +15,8 @@ public class Host
     static string[] bgm = { "Mine1", "Mine2", "Mine3", "Forest1", "Forest2", "Forest3", "Tower1", "Tower2", "Tower3", "Alpine1", "Alpine2", "Alpine3",
         "TownDay", "TownEvening", "Smith", "Para", "Tavern", "King", "Minister", "General", "Merchant", "Academician", "Bishop" };
     static string[] configkeys = { "LEFT", "DOWN", "RIGHT", "UP", "OK", "CANCEL", "NOMOVE", "MISC", "OBLIQUE" };
+    // the key bindings as the first boot found them
+    static Dictionary<string, (KeyCode, EKeyInput_PadDir)> bindings = new Dictionary<string, (KeyCode, EKeyInput_PadDir)>();
 
     // each object's path and components; a parent comes before its children
     static List<string> scene()
@@ -90,10 +92,13 @@ public class Host
     public static Host boot()
     {
         Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
-        foreach (Type t in typeof(CIBBrave).Assembly.GetTypes())
+        // the tables the game keeps for the whole process, as a new process has them
+        IBSPRITE.charimg.Clear();
+        if (bindings.Count == 0)
         {
-            if (!t.IsGenericTypeDefinition && t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+            foreach (string k in configkeys) bindings[k] = (KeyInput.get_config_keycode(k), KeyInput.get_config_paddir(k));
         }
+        foreach (string k in configkeys) KeyInput.set_config(k, bindings[k].Item1, bindings[k].Item2);
         GameObject.scene.Clear();
         Time.timeSinceLevelLoad = 0;
         Input.held.Clear();
