@@ -27,13 +27,13 @@ public class CANFlashingText : MonoBehaviour {
         if (synchro_stime < 0) {
             synchro_stime = Time.timeSinceLevelLoad;
         }
-        // With synchro set, the phase starts at this instance's own Start; otherwise it uses the
-        // shared start time.
+        // With synchro set, the phase uses the shared start time; otherwise it starts at this
+        // instance's own Start.
         if (this.synchro) {
-            this.stime = Time.timeSinceLevelLoad;
+            this.stime = synchro_stime;
         }
         else {
-            this.stime = synchro_stime;
+            this.stime = Time.timeSinceLevelLoad;
         }
     }
 

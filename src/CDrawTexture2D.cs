@@ -118,9 +118,9 @@ public class CDrawTexture2D : MonoBehaviour
     /// <param name="color">filled color</param>
     public void fillrect(int x, int y, int width, int height, Color color)
     {
-        // The loops run up to width and height as absolute end coordinates.
-        for (int py = y; py < height; py++) {
-            for (int px = x; px < width; px++) {
+        // The loops cover width x height pixels from (x, y).
+        for (int py = y; py < y + height; py++) {
+            for (int px = x; px < x + width; px++) {
                 this.set_pixel(px, py, color);
             }
         }
@@ -145,14 +145,14 @@ public class CDrawTexture2D : MonoBehaviour
     /// <param name="color">rectangle line color</param>
     public void rect(int x, int y, int width, int height, Color color)
     {
-        // Lines are drawn on rows 0 and h-1 and columns 0 and w-1, whatever x and y are.
-        for(int px=x;px<width;px++) {
-            this.set_pixel(px, 0, color);
-            this.set_pixel(px, this.h-1, color);
+        // Lines are drawn on the rectangle's own rows y and y+height-1 and columns x and x+width-1.
+        for(int px=x;px<x+width;px++) {
+            this.set_pixel(px, y, color);
+            this.set_pixel(px, y+height-1, color);
         }
-        for(int py=y;py<height;py++) {
-            this.set_pixel(0, py, color);
-            this.set_pixel(this.w-1, py, color);
+        for(int py=y;py<y+height;py++) {
+            this.set_pixel(x, py, color);
+            this.set_pixel(x+width-1, py, color);
         }
     }
 
