@@ -65,6 +65,20 @@ internal class CIBBraveGameManagerStrategy_Title : CIBBraveGameManagerStrategy
 			return ;
 		}
 
+		if( ( keyflag & (int)EInputKeyFlag.MISC ) != 0 )
+		{
+			keyconfig.set_visible( true ) ;
+			sm.se.play( IBSE.MENU ) ;
+			return ;
+		}
+		if( ( keyflag & (int)EInputKeyFlag.OBLIQUE ) != 0 )
+		{
+			licensekey.set_visible( true ) ;
+			sm.se.play( IBSE.MENU ) ;
+			return ;
+		}
+
+		// the picker, once its dialog is open
 		CUIIBResumeDialog resume = sm.uititle.resume ;
 		if( !resume.is_operable() )
 		{
@@ -85,16 +99,6 @@ internal class CIBBraveGameManagerStrategy_Title : CIBBraveGameManagerStrategy
 			sm.se.play( IBSE.OK ) ;
 			sm.ibbrave.new_game( resume.selected() ) ;
 			sm.set_strategy( TOWN, null, null ) ;
-		}
-		else if( ( keyflag & (int)EInputKeyFlag.MISC ) != 0 )
-		{
-			keyconfig.set_visible( true ) ;
-			sm.se.play( IBSE.MENU ) ;
-		}
-		else if( ( keyflag & (int)EInputKeyFlag.OBLIQUE ) != 0 )
-		{
-			licensekey.set_visible( true ) ;
-			sm.se.play( IBSE.MENU ) ;
 		}
 	}
 

@@ -11,6 +11,12 @@ class Game
 {
     public Host host = Host.boot();
 
+    // as the example starts: booted, then 20 frames
+    public Game(int frames = 20)
+    {
+        host.frames(frames);
+    }
+
     internal CIBBraveGameManagerStrategyManager sm
     {
         get
