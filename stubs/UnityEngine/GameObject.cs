@@ -59,7 +59,7 @@ namespace UnityEngine
             return null;
         }
 
-        public List<Component> GetComponents() { return new List<Component>(components); }
+        List<Component> GetComponents() { return new List<Component>(components); }
 
         public T AddComponent<T>() where T : Component, new()
         {
