@@ -97,6 +97,9 @@ public class CIBBrave
 		}
 	}
 
+	// the day an order of count booked today arrives
+	public int order_due( int count ) { return today() + count / IBCONST.ORDERCOUNT_MIN ; }
+
 	/// <summary>
 	/// Pays price and books count of the item, due in count / ORDERCOUNT_MIN days; false when the
 	/// cash does not allow it.
@@ -108,7 +111,7 @@ public class CIBBrave
 			return false ;
 		}
 		cash -= price ;
-		orders.Add( new CIBOrder { itemid = itemid, count = count, due = today() + count / IBCONST.ORDERCOUNT_MIN } ) ;
+		orders.Add( new CIBOrder { itemid = itemid, count = count, due = order_due( count ) } ) ;
 		return true ;
 	}
 

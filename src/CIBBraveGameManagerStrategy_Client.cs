@@ -11,12 +11,16 @@ internal class CIBBraveGameManagerStrategy_Client : CIBBraveGameManagerStrategy
 		sm.uitown.clientinfo.showstate( IBSPRITE.client_portrait( client ), IBTEXT.client_name( client ), sm.ibbrave.rellv, sm.ibbrave.relpt ) ;
 	}
 
+	string itemname( int row )
+	{
+		return IBData.item.item( (EIBItemID)sm.ibbrave.mission_item( row ) ).item_name() ;
+	}
+
 	// the request, coloured by whether the items suffice
 	void show_request()
 	{
 		int row = sm.ibbrave.mission( client ) ;
-		string itemname = IBData.item.item( (EIBItemID)sm.ibbrave.mission_item( row ) ).item_name() ;
-		sm.uitown.message.text = IBTEXT.ui_client_dialog_recieve_order( itemname, sm.ibbrave.mission_count( row ) ) ;
+		sm.uitown.message.text = IBTEXT.ui_client_dialog_recieve_order( itemname( row ), sm.ibbrave.mission_count( row ) ) ;
 		sm.uitown.message.color = sm.ibbrave.is_mission_enough( row ) ? IBCOLOR.MISSIONLIST_ENOUGH : IBCOLOR.MISSIONLIST_NOT_ENOUGH ;
 	}
 
@@ -40,10 +44,9 @@ internal class CIBBraveGameManagerStrategy_Client : CIBBraveGameManagerStrategy
 		if( ( keyflag & (int)EInputKeyFlag.OK ) != 0 )
 		{
 			int row = sm.ibbrave.mission( client ) ;
-			string itemname = IBData.item.item( (EIBItemID)sm.ibbrave.mission_item( row ) ).item_name() ;
-			if( sm.ibbrave.deliver( row ) )
+				if( sm.ibbrave.deliver( row ) )
 			{
-				sm.uitown.message.text = IBTEXT.ui_client_dialog_recieved( itemname, sm.ibbrave.mission_count( row ) ) + "\n" + IBTEXT.client_thanks( client ) ;
+				sm.uitown.message.text = IBTEXT.ui_client_dialog_recieved( itemname( row ), sm.ibbrave.mission_count( row ) ) + "\n" + IBTEXT.client_thanks( client ) ;
 				sm.uitown.message.color = IBCOLOR.MISSIONLIST_PLANE ;
 				sm.uitown.infoframe.set_cash( sm.ibbrave.cash ) ;
 				show_client() ;

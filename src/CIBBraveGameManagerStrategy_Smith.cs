@@ -20,10 +20,9 @@ internal class CIBBraveGameManagerStrategy_Smith : CIBBraveGameManagerStrategy
 
 	void refresh()
 	{
-		int days = count / IBCONST.ORDERCOUNT_MIN ;
-		int due = sm.ibbrave.today() + days ;
+		int due = sm.ibbrave.order_due( count ) ;
 		sm.uitown.orderdialog.set_itemname( item().item_name() ) ;
-		sm.uitown.orderdialog.set_iteminfo( count, item().item_price() * count, days, due / 7, due % 7 ) ;
+		sm.uitown.orderdialog.set_iteminfo( count, item().item_price() * count, due - sm.ibbrave.today(), due / 7, due % 7 ) ;
 	}
 
 	public override void OnStrategyStart( object param1, object param2 )
@@ -91,7 +90,7 @@ internal class CIBBraveGameManagerStrategy_Smith : CIBBraveGameManagerStrategy
 			}
 			else if( sm.ibbrave.order( forsale[sel], count, item().item_price() * count ) )
 			{
-				int due = sm.ibbrave.today() + count / IBCONST.ORDERCOUNT_MIN ;
+				int due = sm.ibbrave.order_due( count ) ;
 				dlg.set_message( ordered_text( item().item_name(), due / 7, due % 7 ) ) ;
 				sm.uitown.infoframe.set_cash( sm.ibbrave.cash ) ;
 				ordered = true ;
