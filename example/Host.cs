@@ -192,7 +192,7 @@ public class Host
         frames(20);
     }
 
-    // the active Texts (path: text) and Images (path: sprite name) under Canvas
+    // the active Texts (path: text) and Images (path: sprite name) under Canvas, then the Player while it is active
     public List<string> screen()
     {
         List<string> lines = new List<string>();
@@ -205,6 +205,12 @@ public class Host
             Image image = go.GetComponent<Image>();
             if (text != null) lines.Add(path + ": " + text.text);
             if (image != null) lines.Add(path + ": " + (image.sprite != null ? image.sprite.name : string.Empty));
+        }
+        GameObject player = find("Player");
+        if (player.activeSelf)
+        {
+            Sprite sprite = player.GetComponent<SpriteRenderer>().sprite;
+            lines.Add("Player: " + (sprite != null ? sprite.name : string.Empty) + " (" + player.transform.position.x + ", " + player.transform.position.y + ")");
         }
         return lines;
     }

@@ -29,7 +29,7 @@ public class CIBBrave
 
 	public int dungeon ;
 	public int floor ;
-	List<CRogueLikeDangeonGenerator> floors ;
+	public List<CRogueLikeDangeonGenerator> floors ;
 	// the dungeon's row of dungeonstructure.csv
 	int structure ;
 	CDungeonLayer dlayer ;

@@ -6,7 +6,7 @@ internal class CIBBraveGameManagerStrategy_Kant : CIBBraveGameManagerStrategy
 	public override void OnStrategyStart( object param1, object param2 )
 	{
 		sm.se.play( IBSE.GATE ) ;
-		sm.animmng.message.text = IBTEXT.floorlocation( sm.ibbrave.dungeon, sm.ibbrave.floor + 1 ) ;
+		sm.animmng.message.text = sm.ibbrave.floor + 1 < sm.ibbrave.floors.Count ? IBTEXT.floorlocation( sm.ibbrave.dungeon, sm.ibbrave.floor + 1 ) : string.Empty ;
 	}
 
 	void go_home()

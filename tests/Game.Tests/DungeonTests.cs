@@ -90,14 +90,21 @@ public class DungeonTests
         Game g = mine();
         step_onto(g, (l, x, y) => x == l.exit_x && y == l.exit_y);
         Assert.Equal("廃坑 地下2階", g.text(dungeon + "Message"));
-        g.play("OK");
-        Assert.Equal("廃坑 地下2階", g.text(dungeon + "Location"));
-        Assert.Equal(1, g.ibbrave.floor);
-
-        step_onto(g, (l, x, y) => x == l.exit_x && y == l.exit_y);
         g.play("CANCEL");
         Assert.False(g.shown("Canvas/Dungeon"));
         Assert.Equal("1週 火曜日", g.text("Canvas/Town/InfoFrame/DateText"));
+
+        g = mine();
+        while (g.ibbrave.floor + 1 < g.ibbrave.floors.Count)
+        {
+            step_onto(g, (l, x, y) => x == l.exit_x && y == l.exit_y);
+            g.play("OK");
+        }
+        Assert.Equal("廃坑 地下15階", g.text(dungeon + "Location"));
+        step_onto(g, (l, x, y) => x == l.exit_x && y == l.exit_y);
+        Assert.Equal(string.Empty, g.text(dungeon + "Message"));
+        g.play("OK");
+        Assert.False(g.shown("Canvas/Dungeon"));
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -110,5 +111,25 @@ public class PlumbingTests
             Assert.Same(sprites[expected], sr.sprite);
         }
         Assert.Equal(1, anim.loop_count());
+    }
+
+    [Fact]
+    public void a_buffer_comes_back_from_its_file_and_missing_or_overrun_fail()
+    {
+        new Game(0);
+        UFILE.create_buffer(UFILE.size_of(new dg_pos()) + sizeof(int));
+        Assert.Equal(0, UFILE.push_buffer(0, new dg_pos { x = 3, y = -7 }));
+        Assert.Equal(0, UFILE.push_buffer(8, 42));
+        Assert.Equal(-1, UFILE.push_buffer(9, 1));
+        Assert.Equal(0, UFILE.write_buffer("buffer.bin"));
+        UFILE.create_buffer(0);
+        Assert.Equal(0, UFILE.read_buffer("buffer.bin"));
+        File.Delete(UFILE.exepath + "/buffer.bin");
+        UFILE.pop_buffer(0, out dg_pos pos);
+        UFILE.pop_buffer(8, out int n);
+        Assert.Equal((3, -7, 42), (pos.x, pos.y, n));
+
+        Assert.Equal(-1, UFILE.read_text("missing.txt", out string text));
+        Assert.Equal(string.Empty, text);
     }
 }

@@ -28,6 +28,20 @@ public class TownTests
     }
 
     [Fact]
+    public void town_plays_its_bgm_and_each_dungeon_band_its_own()
+    {
+        Game g = go(0);
+        UnityEngine.Transform bgm = Host.find("Sounds/BGM").transform;
+        Assert.Equal(new[] { "TownDay" }, Enumerable.Range(0, bgm.childCount).Select(i => bgm.GetChild(i).gameObject)
+            .Where(s => s.GetComponent<UnityEngine.AudioSource>().isPlaying).Select(s => s.name));
+        int split = IBCONST.LAYER_SPLIT, mountain = IBCONST.LAYER_SPLIT_MOUNTAIN;
+        Assert.Equal(new[] { IBBGM.MINE1, IBBGM.MINE2, IBBGM.MINE3, IBBGM.ALPINE1, IBBGM.ALPINE2, IBBGM.ALPINE3, IBBGM.MINE1 }, new[] {
+            IBBGM.get_dungeonbgm(IBDungeon.MINE, split - 1), IBBGM.get_dungeonbgm(IBDungeon.MINE, split), IBBGM.get_dungeonbgm(IBDungeon.MINE, split * 2),
+            IBBGM.get_dungeonbgm(IBDungeon.ALPINE, mountain - 1), IBBGM.get_dungeonbgm(IBDungeon.ALPINE, mountain),
+            IBBGM.get_dungeonbgm(IBDungeon.ALPINE, mountain * 2), IBBGM.get_dungeonbgm(-1, 0) });
+    }
+
+    [Fact]
     public void home_pages_through_the_characters()
     {
         Game g = go(0).play("OK");
