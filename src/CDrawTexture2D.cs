@@ -237,8 +237,10 @@ public class CDrawTexture2D : MonoBehaviour
             this.rend.material.mainTexture = this.tex2d;
         }
         else if( null != srend ) {
-            // A new Sprite is created on every apply.
-            this.srend.sprite = Sprite.Create(this.tex2d, new Rect(0, 0, this.w, this.h), new Vector2(0.5f, 0.5f));
+            // A Sprite is created only for a new texture; later applies update it in place.
+            if( null == this.srend.sprite || this.srend.sprite.texture != this.tex2d ) {
+                this.srend.sprite = Sprite.Create(this.tex2d, new Rect(0, 0, this.w, this.h), new Vector2(0.5f, 0.5f));
+            }
         }
         else {
             Debug.Log("CDrawTexture2D:Assert   add component <Renderer> or <SpriteRenderer>");

@@ -77,8 +77,8 @@ public class CSpriteAnimation : MonoBehaviour
         }
         this.aid = animid;
         this.anim = this.animdic[animid];
-        // An explicit start index restarts timing, and -1 makes the next OnUpdate only record the
-        // keyframe.
+        // An explicit start index or a new sprite count restarts timing, and -1 makes the next
+        // OnUpdate only record the keyframe.
         if (start_index != -1) {
             this.timeSinceStart = Time.timeSinceLevelLoad;
             this.index = start_index;
@@ -87,6 +87,7 @@ public class CSpriteAnimation : MonoBehaviour
         else if (size != this.anim.Count) {
             this.timeSinceStart = Time.timeSinceLevelLoad;
             this.index = 0;
+            this.prevkeyframe = -1;
         }
         if (prevkeyframe == -2) {
             prevkeyframe = -1;

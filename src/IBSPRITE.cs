@@ -124,10 +124,15 @@ public static class IBSPRITE
 		Sprite[] s = charimg[charname] ;
 
 		// The caller's index is added to the start of the act's frame block. Nothing here checks
-		// it against the array length, so an index past the sheet throws.
-		int i = get_animationsprite_index( dir, act, is_player ) + index ;
+		// it against the array length, so an index past the sheet throws. An act the sheet lacks
+		// (-1) gives null.
+		int i = get_animationsprite_index( dir, act, is_player ) ;
+		if( i < 0 )
+		{
+			return null ;
+		}
 
-		return s[i] ;
+		return s[i + index] ;
 	}
 
 	/// <summary>

@@ -167,7 +167,7 @@ public static class IBTEXT
     public static string BLACKSMITH_NAME = string.Empty;
     public static string BLACKSMITH_SHORT_NAME = string.Empty;
     /// <summary>
-    /// BLACKSMITH_ORDERDLG_DAYS is loaded in init(); PARA_NAME, PARA_ORDERDLG_DAYS,
+    /// BLACKSMITH_ORDERDLG_DAYS and PARA_NAME are loaded in init(); PARA_ORDERDLG_DAYS,
     /// HOME_MESSAGE_CANTREPAY and several other empty fields are not, so they stay string.Empty and
     /// any text built from them is empty.
     /// </summary>
@@ -298,6 +298,7 @@ public static class IBTEXT
         BISHOP_NAME = csvdictionary.CCSVDictionary.value("bishop_name");
         ACADEMICIAN_NAME = csvdictionary.CCSVDictionary.value("academician_name");
         BLACKSMITH_NAME = csvdictionary.CCSVDictionary.value("blacksmith_name");
+        PARA_NAME = csvdictionary.CCSVDictionary.value("para_name");
 
         MINISTER_SHORT_NAME = csvdictionary.CCSVDictionary.value("minister_short_name");
         GENERAL_SHORT_NAME = csvdictionary.CCSVDictionary.value("general_short_name");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -57,6 +58,14 @@ public class DungeonTests
         Assert.Equal(cell, (p.x, p.y));
         Assert.True(g.ibbrave.layer().is_visited(cell.x + 1, cell.y + 1, false));
         Assert.Equal(new Color(1, 0, 0), tex.GetPixel(28 + p.x * 5 + 2, 53 + p.y * 5 + 2));
+
+        // a walk of another length starts at its first sprite and holds it for a keyframe
+        CSpriteAnimation anim = Host.find("Player").GetComponent<CSpriteAnimation>();
+        anim.pushback_sprite(99, new List<Sprite> { IBSPRITE.get_charimg("player1", 0, 1, true, 0), IBSPRITE.get_charimg("player1", 0, 1, true, 1) });
+        g.host.frames(60);
+        anim.play(99);
+        g.host.frame();
+        Assert.Equal(0, anim.sprite_index());
     }
 
     [Fact]
