@@ -109,35 +109,32 @@ public class CMiniMap : MonoBehaviour {
         // is still unset.
         this.mmtex = this.GetComponent<CDrawTexture2D>();
         this.mmtex.resize(256);
-        // player struct
-        byte[] il = new byte[] {
-			0, 1, 1, 1, 0,
-			1, 1, 1, 1, 1,
-			1, 1, 1, 1, 1,
-			1, 1, 1, 1, 1,
-			0, 1, 1, 1, 0,
-        };
         // Each marker is a 5x5 mask where 1 means the pixel is painted in the marker colour and 0
         // leaves it untouched.
-        this.iplayer = il;
+        // player struct
+        this.iplayer = new byte[] {
+			0, 1, 1, 1, 0,
+			1, 1, 1, 1, 1,
+			1, 1, 1, 1, 1,
+			1, 1, 1, 1, 1,
+			0, 1, 1, 1, 0,
+        };
         // character struct
-        byte[] img = new byte[] {
+        this.ichar = new byte[] {
 			0, 1, 1, 1, 0,
 			1, 1, 1, 1, 1,
 			1, 1, 1, 1, 1,
 			1, 1, 1, 1, 1,
 			0, 1, 1, 1, 0,
         };
-        this.ichar = img;
         // item struct
-        byte[] ii = new byte[] {
+        this.iitem = new byte[] {
 			0, 0, 0, 0, 0,
 			0, 1, 1, 1, 0,
 			0, 1, 1, 1, 0,
 			0, 1, 1, 1, 0,
 			0, 0, 0, 0, 0,
         };
-        this.iitem = ii;
     }
 	
 	// Update is called once per frame

@@ -122,7 +122,7 @@ public class CSpriteAnimation : MonoBehaviour
         float diff = (Time.timeSinceLevelLoad - this.timeSinceStart);
         // For example, 0.5 s at interval 10 gives sincestart 30 and keyframe 3.
         int sincestart = (int)(diff * 60);
-        int keyframe = sincestart / ((int)this.interval);
+        int keyframe = sincestart / this.interval;
         // Advances exactly one sprite per keyframe change, even if several keyframes passed.
         if (this.prevkeyframe == -1 || this.prevkeyframe == keyframe) {
             this.prevkeyframe = keyframe;

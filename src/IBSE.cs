@@ -578,7 +578,7 @@ public class CIBBraveGameManager : MonoBehaviour {
 
 		log.Add( "font:" + sw.ElapsedMilliseconds.ToString() ) ;
 
-		int	seed = IBRAND.init() ;
+		IBRAND.init() ;
 		
 		log.Add( "rand:" + sw.ElapsedMilliseconds.ToString() ) ;
 
