@@ -82,8 +82,8 @@ public static class CRLDGeneratorDll
     static int num_handle = 15;
     static int num_handle_mountain = 10;
 
-    public static int width = 40;
-    public static int heigh = 30;
+    public static int width = IBCONST.MAP_WIDTH;
+    public static int height = IBCONST.MAP_HEIGHT;
 
     // 以下wrapper
 
@@ -124,8 +124,8 @@ public static class CRLDGeneratorDll
         int[] hdg_handles;
         int retdg;
 
-        // Dungeon id 3 is built by the separate mountain initialiser, with its own handle count.
-        if (3 == dungeon_id)
+        // The alpine dungeon is built by the separate mountain initialiser, with its own handle count.
+        if (IBDungeon.ALPINE == dungeon_id)
         {
             retdg = CRLDGeneratorDll.lkdg_init_mountain(out hdg_handles, randseed, key_verified);
         }
@@ -161,7 +161,7 @@ public static class CRLDGeneratorDll
                 retdg = CRLDGeneratorDll.lkdg_get_pathpos(hdg_handles[i], out dgposs[j], path[j]);
             }
 
-            o_rldgs.Add(new CRogueLikeDangeonGenerator(rooms, path, dgposs, width, heigh));
+            o_rldgs.Add(new CRogueLikeDangeonGenerator(rooms, path, dgposs, width, height));
         }
 
         // The handles are released only after every floor has been copied into managed objects,

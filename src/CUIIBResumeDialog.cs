@@ -56,7 +56,7 @@ public class CUIIBResumeDialog : MonoBehaviour,IUIUpDownBox_Notify
 		string nostar = "\uF006";
 		string diff = string.Empty;
 		if (val == 0) {
-			diff = nostar + "\uF006" + "\uF006";
+			diff = nostar + nostar + nostar;
 		} else if (val == 1) {
 			diff = star   + nostar + nostar;
 		} else if (val == 2) {
